@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// This is a ball that scores when it hits the "gtwo" object. It is removed when it reaches
+/// "Finish".
+/// </summary>
+public class BallTwo : MonoBehaviour {
+
+	public GameObject two;
+	private int score;
+	
+	void OnCollisionEnter2D (Collision2D coll) {
+		if (coll.gameObject.tag == "gtwo") {
+			score = PlayerPrefs.GetInt ("score");
+			PlayerPrefs.SetInt ("score", score + 1);
+
+			Vector3 relativePostion = new Vector3 (0, 90, 0);
+			Instantiate (two, transform.position, Quaternion.LookRotation (relativePostion));
+			Destroy (this.gameObject);
+		}
+		if (coll.gameObject.tag == "Finish") {
+			Destroy (this.gameObject);
+		}
+	}
+}

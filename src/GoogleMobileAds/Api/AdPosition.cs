@@ -1,0 +1,17 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Values are fixed explicitly, so renumbering would change what any stored or passed number
+    /// means.
+    /// </summary>
+    public enum AdPosition
+    {
+        Top = 0,
+        Bottom = 1,
+        TopLeft = 2,
+        TopRight = 3,
+        BottomLeft = 4,
+        BottomRight = 5,
+        Center = 6,
+    }
+}
