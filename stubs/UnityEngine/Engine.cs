@@ -37,9 +37,7 @@ namespace UnityEngine {
 			Physics ();
 			SendStarted ("Update");
 			foreach (Routine routine in routines.ToList ()) {
-				if (routine.owner.gameObject.destroyed) {
-					routines.Remove (routine);
-				} else if (time >= routine.resumeAt - 1e-6 && !Advance (routine)) {
+				if (routine.owner.gameObject.destroyed || (time >= routine.resumeAt - 1e-6 && !Advance (routine))) {
 					routines.Remove (routine);
 				}
 			}
