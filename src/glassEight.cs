@@ -128,6 +128,7 @@ public class glassEight : MonoBehaviour {
 		if (score > highScore) {
 			PlayerPrefs.SetInt ("hscore", score);
 		}
+		PlayerPrefs.SetInt ("rew", 1);
 		// Reloading the active scene restarts the level with all of its state re-created.
 		SceneManager.LoadScene(SceneManager.GetActiveScene ().buildIndex);
 	}

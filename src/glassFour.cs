@@ -181,7 +181,7 @@ public class glassFour : MonoBehaviour
         {
             PlayerPrefs.SetInt("hscore", score);
         }
-        // This path writes no "rew" value before reloading.
+        PlayerPrefs.SetInt("rew", 1);
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);;
     }
 }

@@ -154,7 +154,6 @@ public class glassThree : MonoBehaviour {
         {
             PlayerPrefs.SetInt("hscore", score);
         }
-        // Only this container's fail path sets this flag before the reload.
         PlayerPrefs.SetInt("rew", 1);
 
         UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);

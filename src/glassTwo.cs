@@ -151,6 +151,7 @@ public class glassTwo : MonoBehaviour {
         {
             PlayerPrefs.SetInt("hscore", score);
         }
+        PlayerPrefs.SetInt("rew", 1);
 
         UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
     }

@@ -163,6 +163,21 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void EveryGlassLostToAWrongBallIsFollowedByTheVideo () {
+		Load ();
+		for (int i = 0; i < 9; i++) {
+			PlayerControll p = Player ();
+			Drop (p, 9 + i, 0);
+			Frames (20);
+			Assert.Equal ((i, p.glass [i].transform.GetChild (0).gameObject.GetComponent<MonoBehaviour> ().GetType ()), (i, Glass (p).GetType ()));
+			int shown = RewardBasedVideoAd.Instance.ShowCount;
+			Drop (p, (i + 1) % 8, 0);
+			Frames (45);
+			Assert.Equal ((i, shown + 1), (i, RewardBasedVideoAd.Instance.ShowCount));
+		}
+	}
+
+	[Fact]
 	public void CupsAndSpecialsChangeTheGlass () {
 		PlayerControll p = Load ();
 		Drop (p, 13, 0);
