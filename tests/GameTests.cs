@@ -169,7 +169,7 @@ public class GameTests {
 			PlayerControll p = Player ();
 			Drop (p, 9 + i, 0);
 			Frames (20);
-			Assert.Equal ((i, p.glass [i].transform.GetChild (0).gameObject.GetComponent<MonoBehaviour> ().GetType ()), (i, Glass (p).GetType ()));
+			Assert.Equal (i, GlassIndex (p));
 			int shown = RewardBasedVideoAd.Instance.ShowCount;
 			Drop (p, (i + 1) % 8, 0);
 			Frames (45);
