@@ -70,6 +70,13 @@ public static class GameScene {
 	}
 
 	/// <summary>
+	/// The script of a container that Container built.
+	/// </summary>
+	public static MonoBehaviour Script (GameObject container) {
+		return container.transform.GetChild (0).gameObject.GetComponent<MonoBehaviour> ();
+	}
+
+	/// <summary>
 	/// A falling piece: a ball, a cup or a special.
 	/// </summary>
 	static GameObject Piece (string tag) {

@@ -78,7 +78,7 @@ public static class Program {
 			Console.WriteLine ("scene " + SceneManager.GetActiveScene ().buildIndex + " loaded");
 		}
 		if (player.transform.childCount > 0) {
-			string now = player.transform.GetChild (0).GetChild (0).gameObject.GetComponent<MonoBehaviour> ().GetType ().Name;
+			string now = GameScene.Script (player.transform.GetChild (0).gameObject).GetType ().Name;
 			if (now != glass) {
 				glass = now;
 				Console.WriteLine ("glass " + glass);

@@ -33,11 +33,11 @@ public class GameTests {
 	}
 
 	static MonoBehaviour Glass (PlayerControll p) {
-		return p.player.transform.GetChild (0).GetChild (0).gameObject.GetComponent<MonoBehaviour> ();
+		return GameScene.Script (p.player.transform.GetChild (0).gameObject);
 	}
 
 	static int GlassIndex (PlayerControll p) {
-		return Array.FindIndex (p.glass, g => g.transform.GetChild (0).gameObject.GetComponent<MonoBehaviour> ().GetType () == Glass (p).GetType ());
+		return Array.FindIndex (p.glass, g => GameScene.Script (g).GetType () == Glass (p).GetType ());
 	}
 
 	static Touch Drag (float dx) {
