@@ -111,7 +111,7 @@ public class ballFlow : MonoBehaviour {
 			else if(shoot <= 20000){
 				time = 0.24f;
 			}
-			else if(shoot >= 35000){
+			else{
 				time = 0.232f;
 			}
 

@@ -257,6 +257,7 @@ public class GameTests {
 		Assert.Equal (1.0f, Interval (5), 1);
 		Assert.Equal (0.5f, Interval (25), 1);
 		Assert.Equal (0.4f, Interval (1300), 1);
+		Assert.Equal (0.24f, Interval (25000), 2);
 	}
 
 	[Fact]
