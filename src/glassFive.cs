@@ -37,7 +37,7 @@ public class glassFive : MonoBehaviour
             // LookRotation of (0, 90, 0) turns the spawned effect so its forward axis points along
             // world +Y.
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(failFive, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(failFive, transform.position, Quaternion.LookRotation(objectRotation));
                     
             // Only the falling piece is removed. The container stays alive so the restart
             // coroutine it owns can finish its half-second wait.
@@ -50,7 +50,7 @@ public class glassFive : MonoBehaviour
             // are 10 for "Finish", 11 for "specialtwo", 12 for "ultra" and 13 for "ultratwo".
             PlayerPrefs.SetInt("glass",1);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(one, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(one, transform.position, Quaternion.LookRotation(objectRotation));
                     
             // Unity delays Destroy until the end of the frame. That lets the second Destroy on the
             // piece run, even though this object is in the parent's hierarchy.
@@ -61,7 +61,7 @@ public class glassFive : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",2);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(two, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(two, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -70,7 +70,7 @@ public class glassFive : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",3);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(three, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(three, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -79,7 +79,7 @@ public class glassFive : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",4);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(four, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(four, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -88,7 +88,7 @@ public class glassFive : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",5);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(five, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(five, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -97,7 +97,7 @@ public class glassFive : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",6);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(six, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(six, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -106,7 +106,7 @@ public class glassFive : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",7);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(seven, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(seven, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -115,7 +115,7 @@ public class glassFive : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",8);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(eight, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(eight, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -124,7 +124,7 @@ public class glassFive : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",9);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(nine, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(nine, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -142,7 +142,7 @@ public class glassFive : MonoBehaviour
             // The eraser plays its effect and removes only itself. It does not touch "glass" and
             // leaves the container in place.
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(ereaser, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(ereaser, transform.position, Quaternion.LookRotation(objectRotation));
           
             Destroy(coll.gameObject);
         }

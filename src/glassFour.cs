@@ -36,7 +36,7 @@ public class glassFour : MonoBehaviour
             // LookRotation of (0, 90, 0) aims the effect's forward axis along world +Y, the same
             // as the other spawned effects.
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(failFour, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(failFour, transform.position, Quaternion.LookRotation(objectRotation));
                     
             // Only the piece is destroyed. The container must survive, because the coroutine
             // started on it stops if its object is destroyed.
@@ -49,7 +49,7 @@ public class glassFour : MonoBehaviour
             // and the three specials.
             PlayerPrefs.SetInt("glass",1);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(one, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(one, transform.position, Quaternion.LookRotation(objectRotation));
                     
             // Destroy takes effect at the end of the frame, so the following Destroy on the piece
             // still runs.
@@ -60,7 +60,7 @@ public class glassFour : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",2);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(two, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(two, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -69,7 +69,7 @@ public class glassFour : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",3);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(three, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(three, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -78,7 +78,7 @@ public class glassFour : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",4);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(four, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(four, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -87,7 +87,7 @@ public class glassFour : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",5);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(five, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(five, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -96,7 +96,7 @@ public class glassFour : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",6);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(six, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(six, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -105,7 +105,7 @@ public class glassFour : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",7);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(seven, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(seven, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -114,7 +114,7 @@ public class glassFour : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",8);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(eight, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(eight, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -123,7 +123,7 @@ public class glassFour : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",9);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(nine, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(nine, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -140,7 +140,7 @@ public class glassFour : MonoBehaviour
             // The eraser spawns its effect and removes only itself. It does not change "glass" and
             // keeps the container.
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(ereaser, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(ereaser, transform.position, Quaternion.LookRotation(objectRotation));
           
             Destroy(coll.gameObject);
         }

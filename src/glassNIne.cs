@@ -35,7 +35,7 @@ public class glassNIne : MonoBehaviour
         {
             // LookRotation of (0, 90, 0) gives the effect a forward axis along world +Y.
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(failNine, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(failNine, transform.position, Quaternion.LookRotation(objectRotation));
                     
             // The container is kept on failure so the coroutine it runs is not cut short by its
             // own destruction.
@@ -48,7 +48,7 @@ public class glassNIne : MonoBehaviour
             // "ultratwo" store 10, 11, 12 and 13.
             PlayerPrefs.SetInt("glass",1);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(one, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(one, transform.position, Quaternion.LookRotation(objectRotation));
                     
             // Both Destroy calls are deferred to the end of the frame, so removing the parent
             // first does not stop the piece from being removed.
@@ -59,7 +59,7 @@ public class glassNIne : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",2);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(two, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(two, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -68,7 +68,7 @@ public class glassNIne : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",3);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(three, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(three, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -77,7 +77,7 @@ public class glassNIne : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",4);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(four, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(four, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -86,7 +86,7 @@ public class glassNIne : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",5);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(five, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(five, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -95,7 +95,7 @@ public class glassNIne : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",6);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(six, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(six, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -104,7 +104,7 @@ public class glassNIne : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",7);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(seven, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(seven, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -113,7 +113,7 @@ public class glassNIne : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",8);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(eight, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(eight, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -122,7 +122,7 @@ public class glassNIne : MonoBehaviour
         {
             PlayerPrefs.SetInt("glass",9);
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(nine, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(nine, transform.position, Quaternion.LookRotation(objectRotation));
                     
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
@@ -139,7 +139,7 @@ public class glassNIne : MonoBehaviour
         {
             // The eraser is consumed with an effect. The container and "glass" stay as they were.
             Vector3 objectRotation = new Vector3(0, 90, 0);
-            GameObject effect6 = Instantiate(ereaser, transform.position, Quaternion.LookRotation(objectRotation)) as GameObject;
+            Instantiate(ereaser, transform.position, Quaternion.LookRotation(objectRotation));
           
             Destroy(coll.gameObject);
         }

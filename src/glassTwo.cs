@@ -29,7 +29,7 @@ public class glassTwo : MonoBehaviour {
         {
             // LookRotation of (0, 90, 0) faces forward along +Y. Only the direction counts, so (0,
             // 1, 0) gives the same rotation.
-            GameObject sub = (GameObject)Instantiate(failTwo, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(failTwo, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(coll.gameObject);
             // The container is not destroyed on this path, so the coroutine can finish. A
             // coroutine stops if its object is destroyed.
@@ -43,7 +43,7 @@ public class glassTwo : MonoBehaviour {
             // Stores the new container type. Tags one to nine give 1 to 9, "Finish" gives 10,
             // "specialtwo" 11, "ultra" 12 and "ultratwo" 13.
             PlayerPrefs.SetInt("glass", 1);
-            GameObject sub = (GameObject)Instantiate(one, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(one, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             // Removes the whole container through its parent. The replacement spawned above is a
             // separate object and stays.
             Destroy(transform.parent.gameObject);
@@ -52,63 +52,63 @@ public class glassTwo : MonoBehaviour {
         else if (coll.gameObject.tag == "ctwo")
         {
             PlayerPrefs.SetInt("glass", 2);
-            GameObject sub = (GameObject)Instantiate(two, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(two, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
         }
         else if (coll.gameObject.tag == "cthree")
         {
             PlayerPrefs.SetInt("glass", 3);
-            GameObject sub = (GameObject)Instantiate(three, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(three, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
         }
         else if (coll.gameObject.tag == "cfour")
         {
             PlayerPrefs.SetInt("glass", 4);
-            GameObject sub = (GameObject)Instantiate(four, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(four, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
         }
         else if (coll.gameObject.tag == "cfive")
         {
             PlayerPrefs.SetInt("glass", 5);
-            GameObject sub = (GameObject)Instantiate(five, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(five, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
         }
         else if (coll.gameObject.tag == "csix")
         {
             PlayerPrefs.SetInt("glass", 6);
-            GameObject sub = (GameObject)Instantiate(six, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(six, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
         }
         else if (coll.gameObject.tag == "cseven")
         {
             PlayerPrefs.SetInt("glass", 7);
-            GameObject sub = (GameObject)Instantiate(seven, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(seven, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
         }
         else if (coll.gameObject.tag == "ceight")
         {
             PlayerPrefs.SetInt("glass", 8);
-            GameObject sub = (GameObject)Instantiate(eight, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(eight, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
         }
         else if (coll.gameObject.tag == "cnine")
         {
             PlayerPrefs.SetInt("glass", 9);
-            GameObject sub = (GameObject)Instantiate(nine, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(nine, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(transform.parent.gameObject);
             Destroy(coll.gameObject);
         }
         else if (coll.gameObject.tag == "ereaser")
         {
             // The eraser effect leaves both the container and the stored type as they are.
-            GameObject sub = (GameObject)Instantiate(ereaser, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(ereaser, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(coll.gameObject);
         }
         else if (coll.gameObject.tag == "specialtwo")

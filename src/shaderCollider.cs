@@ -19,7 +19,7 @@ public class shaderCollider : MonoBehaviour {
           coll.gameObject.tag == "bnine"  || coll.gameObject.tag == "bfive")
         {
             // Spawns at the piece's position, not this object's.
-            GameObject sub = (GameObject)Instantiate(collToAll, coll.transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(collToAll, coll.transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(coll.gameObject);
         }
     }

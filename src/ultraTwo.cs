@@ -26,7 +26,7 @@ public class ultraTwo : MonoBehaviour
             // Integer Random.Range excludes the upper bound, so this gives a type from 1 to 8.
             glass = Random.Range(1, 9);
             // Spawned before the parent goes, at this object's position.
-            GameObject sub = (GameObject)Instantiate(instanct, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
+            Instantiate(instanct, transform.position, Quaternion.LookRotation(new Vector3(0f, 90f, 0f)));
             Destroy(transform.parent.gameObject);
             PlayerPrefs.SetInt("glass", glass);
         }
