@@ -16,8 +16,8 @@ public class BallEight : MonoBehaviour {
 			// read.
 			PlayerPrefs.SetInt ("score", score + 1);
 			
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (eight, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (eight, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (this.gameObject);
 		}
 		if (coll.gameObject.tag == "Finish") {

@@ -14,8 +14,8 @@ public class BallNine : MonoBehaviour {
 			score = PlayerPrefs.GetInt ("score");
 			PlayerPrefs.SetInt ("score", score + 1);
 			
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (nine, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (nine, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (this.gameObject);
 		}
 		if (coll.gameObject.tag == "Finish") {

@@ -24,8 +24,8 @@ public class glassEight : MonoBehaviour {
 		// Any ball tag other than "beight" ends the round. The matching ball is handled by that
 		// ball's own script.
 		if (coll.gameObject.tag == "btwo" || coll.gameObject.tag == "bthree" || coll.gameObject.tag == "bfour" || coll.gameObject.tag == "bfive" || coll.gameObject.tag == "bsix" || coll.gameObject.tag == "bseven" || coll.gameObject.tag == "bone" || coll.gameObject.tag == "bnine") {
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (failEight, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (failEight, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (coll.gameObject);
 			// The coroutine runs on this glass, so the glass must stay alive for the 0.5 s wait or
 			// the reload never happens.
@@ -35,8 +35,8 @@ public class glassEight : MonoBehaviour {
 			// The value is the PlayerControll case number, which is the glass index plus one, so 1
 			// means glass[0].
 			PlayerPrefs.SetInt ("glass", 1);
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (one, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (one, transform.position, Quaternion.LookRotation (relativePosition));
 			// Destroying the parent removes this glass as well; the "glass" key then lets
 			// PlayerControll spawn the new one next frame.
 			Destroy (this.gameObject.transform.parent.gameObject);
@@ -44,50 +44,50 @@ public class glassEight : MonoBehaviour {
 
 		} else if (coll.gameObject.tag == "ctwo") {
 			PlayerPrefs.SetInt ("glass", 2);
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (two, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (two, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (this.gameObject.transform.parent.gameObject);
 			Destroy (coll.gameObject);
 		} else if (coll.gameObject.tag == "cthree") {
 			PlayerPrefs.SetInt ("glass", 3);
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (three, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (three, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (this.gameObject.transform.parent.gameObject);
 			Destroy (coll.gameObject);
 		} else if (coll.gameObject.tag == "cfour") {
 			PlayerPrefs.SetInt ("glass", 4);
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (four, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (four, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (this.gameObject.transform.parent.gameObject);
 			Destroy (coll.gameObject);
 		} else if (coll.gameObject.tag == "cfive") {
 			PlayerPrefs.SetInt ("glass", 5);
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (five, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (five, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (this.gameObject.transform.parent.gameObject);
 			Destroy (coll.gameObject);
 		} else if (coll.gameObject.tag == "csix") {
 			PlayerPrefs.SetInt ("glass", 6);
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (six, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (six, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (this.gameObject.transform.parent.gameObject);
 			Destroy (coll.gameObject);
 		} else if (coll.gameObject.tag == "cseven") {
 			PlayerPrefs.SetInt ("glass", 7);
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (seven, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (seven, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (this.gameObject.transform.parent.gameObject);
 			Destroy (coll.gameObject);
 		} else if (coll.gameObject.tag == "ceight") {
 			PlayerPrefs.SetInt ("glass", 8);
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (eight, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (eight, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (this.gameObject.transform.parent.gameObject);
 			Destroy (coll.gameObject);
 		}else if (coll.gameObject.tag == "cnine") {
 			PlayerPrefs.SetInt ("glass", 9);
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (nine, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (nine, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (this.gameObject.transform.parent.gameObject);
 			Destroy (coll.gameObject);
 		} else if (coll.gameObject.tag == "Finish") {
@@ -98,8 +98,8 @@ public class glassEight : MonoBehaviour {
 			Destroy (coll.gameObject);
 
 		} else if (coll.gameObject.tag == "ereaser") {
-			Vector3 relativePostion = new Vector3 (0, 90, 0);
-			Instantiate (ereaser, transform.position, Quaternion.LookRotation (relativePostion));
+			Vector3 relativePosition = new Vector3 (0, 90, 0);
+			Instantiate (ereaser, transform.position, Quaternion.LookRotation (relativePosition));
 			Destroy (coll.gameObject);
 		} else if (coll.gameObject.tag == "specialtwo") {
 			// The special pickups map to glass[10], glass[11] and glass[12].
