@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ballFlow : MonoBehaviour {
 
-	private int shoot;
+	private int score;
 	public GameObject[] Enemy;
 	private int enemyLevel;
 	private float time;
@@ -22,7 +22,7 @@ public class ballFlow : MonoBehaviour {
 	public void Update () {
 		// The score read here sets the delay before the next regular ball. The bands are checked
 		// in order and the first match wins.
-		shoot = PlayerPrefs.GetInt ("score");
+		score = PlayerPrefs.GetInt ("score");
 		time -= Time.deltaTime;
 		if (time <= 0) {
 			Vector3 des = new Vector3 (Random.Range (-2.0f, 2.0f), transform.position.y, 0);
@@ -30,85 +30,85 @@ public class ballFlow : MonoBehaviour {
 			// exclusive.
 			enemyLevel = Random.Range (0, 8);
 			Instantiate (Enemy [enemyLevel], des, transform.rotation);
-			if (shoot <= 10) {
+			if (score <= 10) {
 				time = 1.0f;
 			}
-			else if (shoot <= 20) {
+			else if (score <= 20) {
 				time = 1.0f;
 			}
-			else if (shoot <= 30) {
+			else if (score <= 30) {
 				time = 0.5f;
 			}
-			else if(shoot <= 50){
+			else if(score <= 50){
 				time = 1.0f;
 			}
-			else if(shoot <= 100){
+			else if(score <= 100){
 				time = 1.0f;
 			}
-			else if(shoot <= 150){
+			else if(score <= 150){
 				time = 1.0f;
 			}
-			else if(shoot <= 300){
+			else if(score <= 300){
 				time = 0.9f;
 			}
-			else if(shoot <= 500){
+			else if(score <= 500){
 				time = 0.8f;
 			}
-			else if(shoot <= 550){
+			else if(score <= 550){
 				time = 1.0f;
 			}
-			else if(shoot <= 600){
+			else if(score <= 600){
 				time = 0.9f;
 			}
-			else if(shoot <= 1000){
+			else if(score <= 1000){
 				time = 1.0f;
 			}
-			else if(shoot <= 1100){
+			else if(score <= 1100){
 				time = 0.7f;
 			}
-			else if(shoot <= 1200){
+			else if(score <= 1200){
 				time = 0.5f;
 			}
-			else if(shoot <= 1200){
+			else if(score <= 1200){
 				time = 0.6f;
 			}
-			else if(shoot <= 1500){
+			else if(score <= 1500){
 				time = 0.4f;
 			}
-			else if(shoot <= 2000){
+			else if(score <= 2000){
 				time = 1.0f;
 			}
-			else if(shoot <= 2100){
+			else if(score <= 2100){
 				time = 0.8f;
 			}
-			else if(shoot <= 2150){
+			else if(score <= 2150){
 				time = 0.7f;
 			}
-			else if(shoot <= 2200){
+			else if(score <= 2200){
 				time = 0.6f;
 			}
-			else if(shoot <= 2500){
+			else if(score <= 2500){
 				time = 0.9f;
 			}
-			else if(shoot <= 2550){
+			else if(score <= 2550){
 				time = 0.5f;
 			}
-			else if(shoot <= 3000){
+			else if(score <= 3000){
 				time = 0.4f;
 			}
-			else if(shoot <= 5000){
+			else if(score <= 5000){
 				time = 0.35f;
 			}
-			else if(shoot <= 8000){
+			else if(score <= 8000){
 				time = 0.3f;
 			}
-			else if(shoot <= 12000){
+			else if(score <= 12000){
 				time = 0.25f;
 			}
-			else if(shoot <= 15000){
+			else if(score <= 15000){
 				time = 0.24f;
 			}
-			else if(shoot <= 20000){
+			else if(score <= 20000){
 				time = 0.24f;
 			}
 			else{
