@@ -11,7 +11,7 @@ public class ballFlow : MonoBehaviour {
 	private int enemyLevel;
 	private float time;
 
-	private float timeOne = 10f;
+	private float timeCup = 10f;
 	private float timeSpecial = 50f;
 	private float timeSpecialTwo = 100f;
 	private float timeSpecialThree = 200f;
@@ -116,14 +116,14 @@ public class ballFlow : MonoBehaviour {
 			}
 
 		}
-		timeOne -= Time.deltaTime;
-		if (timeOne <= 0) {
+		timeCup -= Time.deltaTime;
+		if (timeCup <= 0) {
 			Vector3 des = new Vector3 (Random.Range (-2.0f, 2.0f), transform.position.y, 0);
 			// This picks Enemy[9] to Enemy[16], so Enemy[8] and Enemy[17] are never spawned by
 			// this timer.
 			enemyLevel = Random.Range(9,17);
 			Instantiate (Enemy [enemyLevel], des, transform.rotation);
-			timeOne = Random.Range(8.0f, 12.0f);
+			timeCup = Random.Range(8.0f, 12.0f);
 		}
 
 		timeSpecial -= Time.deltaTime;
